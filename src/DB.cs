@@ -150,9 +150,9 @@ namespace WELDEFEN.App.FixedCamSealerInspection
                 // rand.Next(1) is always 0.
                 bool isOk = rand.Next(N) > 0.05 * N;
                 newRow[COL_RESULT] = isOk ? "OK" : "NG";
-                // Rows that pass get a coverage in (0.9, 1.0]. Rows that fail get 1.1 - x/5 for x
-                // in [0, 1), which is (0.9, 1.1].
-                newRow[COL_COVERAGE] = (float)(1.0 - (isOk ? rand.NextDouble() / 10.0 : (rand.NextDouble() / 5.0 - 0.1)));
+                // Rows that pass get a coverage in (0.9, 1.0]. Rows that fail get 0.9 - x/5 for x
+                // in [0, 1), which is (0.7, 0.9].
+                newRow[COL_COVERAGE] = (float)(1.0 - (isOk ? rand.NextDouble() / 10.0 : (rand.NextDouble() / 5.0 + 0.1)));
                 var ngc = isOk ? 0 : rand.Next(10) + 1;
                 var miss = isOk ? 0 : rand.Next(5) + 1;
                 // The three counts always add up to 100. A failing row has 1..10 NG and 1..5
@@ -165,7 +165,7 @@ namespace WELDEFEN.App.FixedCamSealerInspection
                 // verdicts may disagree with it.
                 bool isOk1 = rand.Next(N) > 0.05 * N;
                 newRow[COL_LH_RESULT] = isOk1 ? "OK" : "NG";
-                newRow[COL_LH_COVERAGE] = (float)(1.0 - (isOk1 ? rand.NextDouble() / 10.0 : (rand.NextDouble() / 5.0 - 0.1)));
+                newRow[COL_LH_COVERAGE] = (float)(1.0 - (isOk1 ? rand.NextDouble() / 10.0 : (rand.NextDouble() / 5.0 + 0.1)));
                 var ngc11 = isOk1 ? 0 : rand.Next(10) + 1;
                 var miss11 = isOk1 ? 0 : rand.Next(5) + 1;
                 newRow[COL_LH_OK_CNT] = 100 - ngc11 - miss11;
@@ -174,7 +174,7 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 
                 bool isOk2 = rand.Next(N) > 0.05 * N;
                 newRow[COL_RH_RESULT] = isOk2 ? "OK" : "NG";
-                newRow[COL_RH_COVERAGE] = (float)(1.0 - (isOk2 ? rand.NextDouble() / 10.0 : (rand.NextDouble() / 5.0 - 0.1)));
+                newRow[COL_RH_COVERAGE] = (float)(1.0 - (isOk2 ? rand.NextDouble() / 10.0 : (rand.NextDouble() / 5.0 + 0.1)));
                 var ngc12 = isOk2 ? 0 : rand.Next(10) + 1;
                 var miss12 = isOk2 ? 0 : rand.Next(5) + 1;
                 newRow[COL_RH_OK_CNT] = 100 - ngc12 - miss12;

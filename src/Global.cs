@@ -141,6 +141,7 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 				Setting.Serializer = new JsonSerializer(GeneralSettingFile);
 				Daq.Setting.Serializer = new JsonSerializer(DaqSettingFile);
 				Plc.Setting.Serializer = new JsonSerializer(PlcSettingFile);
+				CurrentLanguageDir = LanguageDir + "/" + (string)Setting.Language;
 				Plc.Invalidate();
 				Localize();
 				LoadModels();
@@ -234,8 +235,8 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 		#region Current
 		public static List<ModelConfig> Models = new List<ModelConfig>();
 		/// <summary>
-		/// Fixed at type initialization from the stored language, so a later Language change takes
-		/// effect only after restart.
+		/// Set again by Init from the loaded settings, so a Language change takes effect at the
+		/// next start.
 		/// </summary>
 		public static string CurrentLanguageDir = LanguageDir + "/" + (string)Setting.Language;
 		#endregion

@@ -28,13 +28,12 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 		{
 			get => _modelName;
 			// A duplicate name gets a numeric suffix: if "A" and "A_0" exist, "A" becomes "A_1".
-			// Renaming a model to its own current name also adds a suffix, because it matches
-			// itself.
+			// The model itself is not counted, so it keeps its own name.
 			set
 			{
 				int idx = 0;
 				string model_name = value;
-				while (Global.Models.Count((x) => x.Name == model_name) > 0)
+				while (Global.Models.Count((x) => x != this && x.Name == model_name) > 0)
 				{
 					model_name = value + $"_{idx++}";
 				}
@@ -94,8 +93,8 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 		}
 		public override string ToString() => Text;
 		/// <summary>
-		/// Throws on any invalid input instead of logging; callers must catch. Image file order
-		/// follows Directory.GetFiles.
+		/// Throws on any invalid input instead of logging; callers must catch. Image files are
+		/// taken in name order, which Directory.GetFiles does not give on every file system.
 		/// </summary>
 		public void LoadSamples()
         {
@@ -112,7 +111,7 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 			{
 				var dir = SampleDir + $"/Camera{i + 1}";
 				if (!Directory.Exists(dir)) throw new Exception(Global.Strings.Error_InvalidCameraSampleDir);
-				var ff = Directory.GetFiles(dir, "*.png").ToList();
+				var ff = Directory.GetFiles(dir, "*.png").OrderBy(x => x).ToList();
 				if (ff.Count != Timings.Count) throw new Exception(Global.Strings.Error_InvalidSampleCount);
 				ImageFiless.Add(ff);
 			}

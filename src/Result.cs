@@ -144,8 +144,7 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 					var camdir = MyResultDir + $"/Camera{i + 1}";
 					Logger.Debug("Creating directory " + camdir + "...");
 					Directory.CreateDirectory(camdir);
-					// The counter is not reset for raw images: with 3 samples, processed images
-					// are 0000-0002 and raw ones Raw_0003-Raw_0005.
+					// The counter restarts for raw images, so sample 0 is 0000.png and Raw_0000.png.
 					int img_idx = 0;
 					try
 					{
@@ -157,6 +156,7 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 						Logger.Error(ex.Message);
 					}
 
+					img_idx = 0;
 					try
 					{
 						Logger.Debug($"Saving camera [{i + 1}] raw images...");
