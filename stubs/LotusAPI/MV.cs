@@ -160,7 +160,8 @@ namespace LotusAPI.MV
 		{
 			var sealers = new List<Sealer>();
 			int across = (int)region.Width;
-			for (double along = System.Math.Max(1, Step) / 2.0; along < region.Height; along += System.Math.Max(1, Step))
+			int step = System.Math.Max(1, Step);
+			for (double along = step / 2.0; along < region.Height; along += step)
 			{
 				int best = 0, bestStart = 0, run = 0;
 				for (int i = 0; i < across; i++)
