@@ -182,9 +182,8 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 				Global.PauseHardware();
 				using (var form = new FormModelConfigurator(model))
 				{
-					// The form has closed itself when the model's shots failed to load. It edits a
-					// deep copy whose Name got a suffix, so only the taught ROIs are taken.
-					if (!form.IsDisposed && form.ShowDialog(this) == DialogResult.OK)
+					// The form edits a deep copy whose Name got a suffix, so only the taught ROIs are taken.
+					if (form.ShowDialog(this) == DialogResult.OK)
 						model.ROIs = form.Model.ROIs;
 				}
 				Global.ResumeHardware();

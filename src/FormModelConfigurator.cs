@@ -25,7 +25,9 @@ namespace WELDEFEN.App.FixedCamSealerInspection
         void ExitWithError(string err_msg)
         {
             DialogUtils.ShowErrMsg(err_msg);
-            Close();
+            // Called before the handle exists, where Close would dispose the form under the
+            // caller's ShowDialog, so the form closes as soon as it loads.
+            Load += (s, e) => Close();
         }
 
         #region Properties
@@ -256,9 +258,9 @@ namespace WELDEFEN.App.FixedCamSealerInspection
             {
                 roi.Region.Draw(cimg, Global.Color_SelectedROI, 2, true);
                 // Only for the selected ROI, the min and max sealer lengths of this shot are
-                // stored for AutoThreshold (Ctrl+T). Indexing sealers[0] throws when nothing was
-                // found, and the caller logs it.
-                _thresholdLower = _thresholdUpper = sealers[0].Length;
+                // stored for AutoThreshold (Ctrl+T). When nothing was found, the last ones stay.
+                if (sealers.Length > 0)
+                    _thresholdLower = _thresholdUpper = sealers[0].Length;
                 foreach (var sealer in sealers)
                 {
                     _thresholdLower = Math.Min(_thresholdLower, sealer.Length);
@@ -531,7 +533,7 @@ namespace WELDEFEN.App.FixedCamSealerInspection
                 else
                 {
                     int cam_idx = _imgviews.IndexOf(sender);
-                    var roi = Model.ROIs?.Find(x => x.CameraIndex == cam_idx && x.Region.Contains((Point2f)e.LocationF));
+                    var roi = Model.ROIs?.Find(x => Math.Abs(x.Timing - _crrTiming) < (int)Global.Setting.MaxTimingError && x.CameraIndex == cam_idx && x.Region.Contains((Point2f)e.LocationF));
                     if (roi == null && _crrROI != null && cam_idx == _crrROI.CameraIndex && _crrROI.Region.Contains((Point2f)e.LocationF))
                         roi = _crrROI;
                     if (roi == null)

@@ -21,8 +21,7 @@ namespace Tests
 		{
 			Global.Models.Add(model);
 			var form = new FormModelConfigurator(model);
-			if (!form.IsDisposed)
-				form.Show();
+			form.Show();
 			return form;
 		}
 
@@ -83,7 +82,9 @@ namespace Tests
 				var model = MakeModel("M" + Dialogs.Count, Timings);
 				c.Break(model);
 
-				Assert.True(Open(model).IsDisposed, c.Message);
+				// The form closes itself once shown, so the caller's ShowDialog returns.
+				using (var form = new FormModelConfigurator(model))
+					Assert.Equal(DialogResult.Cancel, form.ShowDialog());
 				Assert.Equal(c.Message, Dialogs.Last());
 			}
 		}
@@ -150,9 +151,12 @@ namespace Tests
 		public void RoiIsSelectedMovedAndResized()
 		{
 			var form = Open(MakeModel("M", Timings));
-			DrawRoi(form);
-			Key(form, Keys.Control | Keys.A);
-			var roi = form.Model.ROIs.Single();
+			for (int i = 0; i < 2; i++)
+			{
+				DrawRoi(form);
+				Key(form, Keys.Control | Keys.A);
+			}
+			var roi = form.Model.ROIs[0];
 			var cam = Get<AdvancedImageView>(form, "ivCam1");
 
 			Mouse(cam, "OnMouseDown", MouseButtons.Middle, new PointF(100, 50));
@@ -172,6 +176,11 @@ namespace Tests
 			Assert.Same(roi, Get<ROIConfig>(form, "_selectedROI"));
 			Mouse(Get<AdvancedImageView>(form, "ivModel"), "OnMouseWheel", MouseButtons.None, new PointF(100, 50), -120);
 			Assert.Equal(9, roi.VizRegion.Width);
+
+			// A selected ROI too short for one scan finds no sealer; the ROI after it is still plotted.
+			roi.Detector.Step = 200;
+			Call(form, "ProcessCurrent");
+			Assert.Equal(8, Get<GraphView>(form, "graph1").Series[0].Points.Count);
 		}
 
 		[Fact]
