@@ -163,23 +163,23 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 
                 // The left and right sides are drawn separately from the overall result, so their
                 // verdicts may disagree with it.
-                bool isOk1 = rand.Next(N) > 0.05 * N;
-                newRow[COL_LH_RESULT] = isOk1 ? "OK" : "NG";
-                newRow[COL_LH_COVERAGE] = (float)(1.0 - (isOk1 ? rand.NextDouble() / 10.0 : (rand.NextDouble() / 5.0 + 0.1)));
-                var ngc11 = isOk1 ? 0 : rand.Next(10) + 1;
-                var miss11 = isOk1 ? 0 : rand.Next(5) + 1;
-                newRow[COL_LH_OK_CNT] = 100 - ngc11 - miss11;
-                newRow[COL_LH_NG_CNT] = ngc11;
-                newRow[COL_LH_MISS_CNT] = miss11;
+                bool isLhOk = rand.Next(N) > 0.05 * N;
+                newRow[COL_LH_RESULT] = isLhOk ? "OK" : "NG";
+                newRow[COL_LH_COVERAGE] = (float)(1.0 - (isLhOk ? rand.NextDouble() / 10.0 : (rand.NextDouble() / 5.0 + 0.1)));
+                var lhNgc = isLhOk ? 0 : rand.Next(10) + 1;
+                var lhMiss = isLhOk ? 0 : rand.Next(5) + 1;
+                newRow[COL_LH_OK_CNT] = 100 - lhNgc - lhMiss;
+                newRow[COL_LH_NG_CNT] = lhNgc;
+                newRow[COL_LH_MISS_CNT] = lhMiss;
 
-                bool isOk2 = rand.Next(N) > 0.05 * N;
-                newRow[COL_RH_RESULT] = isOk2 ? "OK" : "NG";
-                newRow[COL_RH_COVERAGE] = (float)(1.0 - (isOk2 ? rand.NextDouble() / 10.0 : (rand.NextDouble() / 5.0 + 0.1)));
-                var ngc12 = isOk2 ? 0 : rand.Next(10) + 1;
-                var miss12 = isOk2 ? 0 : rand.Next(5) + 1;
-                newRow[COL_RH_OK_CNT] = 100 - ngc12 - miss12;
-                newRow[COL_RH_NG_CNT] = ngc12;
-                newRow[COL_RH_MISS_CNT] = miss12;
+                bool isRhOk = rand.Next(N) > 0.05 * N;
+                newRow[COL_RH_RESULT] = isRhOk ? "OK" : "NG";
+                newRow[COL_RH_COVERAGE] = (float)(1.0 - (isRhOk ? rand.NextDouble() / 10.0 : (rand.NextDouble() / 5.0 + 0.1)));
+                var rhNgc = isRhOk ? 0 : rand.Next(10) + 1;
+                var rhMiss = isRhOk ? 0 : rand.Next(5) + 1;
+                newRow[COL_RH_OK_CNT] = 100 - rhNgc - rhMiss;
+                newRow[COL_RH_NG_CNT] = rhNgc;
+                newRow[COL_RH_MISS_CNT] = rhMiss;
 
                 newRow[COL_RESULT_DIR] = Global.Setting.ResultDir;
 
