@@ -117,13 +117,13 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 				}
 
 				var row = DB.MyTable.NewRow();
-				row["ID"] = 0;
-				row["Date"] = Date;
-				row["Model"] = Name;
-				row["BodyNo"] = BodyNo;
-				row["SeqNo"] = SeqNo;
-				row["Result"] = "SP";
-				row["ResultDir"] = MySampleDir;
+				row[DB.COL_ID] = 0;
+				row[DB.COL_DATE] = Date;
+				row[DB.COL_MODEL] = Name;
+				row[DB.COL_BODYNO] = BodyNo;
+				row[DB.COL_SEQNO] = SeqNo;
+				row[DB.COL_RESULT] = "SP";
+				row[DB.COL_RESULT_DIR] = MySampleDir;
 				DB.MyTable.InsertRow(row);
 			}
 			catch (Exception ex)
@@ -169,28 +169,28 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 				}
 
               	var row = DB.MyTable.NewRow();
-				row["ID"] = 0;
-				row["Date"] = Date;
-				row["Model"] = Name;
-				row["BodyNo"] = BodyNo;
-				row["SeqNo"] = SeqNo;
-				row["Result"] = OK ? "OK" : "NG";
-				row["NGCount"] = NGCount;
-				row["OKCount"] = OKCount;
-				row["MissCount"] = MissCount;
+				row[DB.COL_ID] = 0;
+				row[DB.COL_DATE] = Date;
+				row[DB.COL_MODEL] = Name;
+				row[DB.COL_BODYNO] = BodyNo;
+				row[DB.COL_SEQNO] = SeqNo;
+				row[DB.COL_RESULT] = OK ? "OK" : "NG";
+				row[DB.COL_NG_CNT] = NGCount;
+				row[DB.COL_OK_CNT] = OKCount;
+				row[DB.COL_MISS_CNT] = MissCount;
 				// Coverage goes into the table as float.
-				row["Coverage"] = (float)Coverage;
-				row["LH_Result"] = LH_OK ? "OK" : "NG";
-				row["LH_NGCount"] = LH_NGCount;
-				row["LH_OKCount"] = LH_OKCount;
-				row["LH_MissCount"] = LH_MissCount;
-				row["LH_Coverage"] = (float)LH_Coverage;
-				row["RH_Result"] = RH_OK ? "OK" : "NG";
-				row["RH_NGCount"] = RH_NGCount;
-				row["RH_OKCount"] = RH_OKCount;
-				row["RH_MissCount"] = RH_MissCount;
-				row["RH_Coverage"] = (float)RH_Coverage;
-				row["ResultDir"] = MyResultDir;
+				row[DB.COL_COVERAGE] = (float)Coverage;
+				row[DB.COL_LH_RESULT] = LH_OK ? "OK" : "NG";
+				row[DB.COL_LH_NG_CNT] = LH_NGCount;
+				row[DB.COL_LH_OK_CNT] = LH_OKCount;
+				row[DB.COL_LH_MISS_CNT] = LH_MissCount;
+				row[DB.COL_LH_COVERAGE] = (float)LH_Coverage;
+				row[DB.COL_RH_RESULT] = RH_OK ? "OK" : "NG";
+				row[DB.COL_RH_NG_CNT] = RH_NGCount;
+				row[DB.COL_RH_OK_CNT] = RH_OKCount;
+				row[DB.COL_RH_MISS_CNT] = RH_MissCount;
+				row[DB.COL_RH_COVERAGE] = (float)RH_Coverage;
+				row[DB.COL_RESULT_DIR] = MyResultDir;
 				DB.MyTable.InsertRow(row);
 			}
 			catch (Exception ex)
