@@ -80,7 +80,7 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 			{
 				Logger.Info("Localizing...");
 				TypeUtils.LoadTypeInfo(CurrentLanguageDir);
-				WELDEFEN.App.FixedCamSealerInspection.Global.Setting.Localize( TypeUtils.GetCurrentTypeInfoFilePath("Setting") );
+				Setting.Localize(TypeUtils.GetCurrentTypeInfoFilePath("Setting"));
 				Plc.Setting.Localize(TypeUtils.GetCurrentTypeInfoFilePath("PLC"));
 				Daq.Setting.Localize(TypeUtils.GetCurrentTypeInfoFilePath("DAQ"));
 				TypeUtils.SetPropertyInfo(typeof(ModelConfig));

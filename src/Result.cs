@@ -44,19 +44,19 @@ namespace WELDEFEN.App.FixedCamSealerInspection
 		/// Example: 19 OK of 20 ROIs gives 95.0, which passes with OKPercent 90; exactly 90.0
 		/// fails.
 		/// </summary>
-		public double Coverage { get => Model == null || Model.ROICount == 0 ? 0.0 : (double)(OKCount * 100) / (double)Model.ROICount; }
+		public double Coverage { get => Model == null || Model.ROICount == 0 ? 0.0 : (double)(OKCount * 100) / Model.ROICount; }
 
 		public int LH_OKCount { get; set; } = 0;
 		public int LH_NGCount { get; set; } = 0;
 		public int LH_MissCount { get; set; } = 0;
 		public bool LH_OK { get => Model == null || Model.LH_ROICount == 0 || ((LH_OKCount + LH_NGCount == Model.LH_ROICount) && (LH_Coverage > Model.OKPercent)); }
-		public double LH_Coverage { get => Model == null || Model.LH_ROICount == 0 ? 0.0 : (double)(LH_OKCount * 100) / (double)Model.LH_ROICount; }
+		public double LH_Coverage { get => Model == null || Model.LH_ROICount == 0 ? 0.0 : (double)(LH_OKCount * 100) / Model.LH_ROICount; }
 
 		public int RH_OKCount { get; set; } = 0;
 		public int RH_NGCount { get; set; } = 0;
 		public int RH_MissCount { get; set; } = 0;
 		public bool RH_OK { get => Model == null || Model.RH_ROICount == 0 || ((RH_OKCount + RH_NGCount == Model.RH_ROICount) && (RH_Coverage > Model.OKPercent)); }
-		public double RH_Coverage { get => Model == null || Model.RH_ROICount == 0 ? 0.0 : (double)(RH_OKCount * 100) / (double)Model.RH_ROICount; }
+		public double RH_Coverage { get => Model == null || Model.RH_ROICount == 0 ? 0.0 : (double)(RH_OKCount * 100) / Model.RH_ROICount; }
 
 		[JsonSkip]
 		public int InspectedCount { get => OKCount + NGCount + MissCount; }
