@@ -128,7 +128,7 @@ namespace WELDEFEN.App.FixedCamSealerInspection
                 _crrVizImgs.Clear();
                 int idx = cbbImages.SelectedIndex;
                 _crrTiming = Model.Timings[idx];
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < Global.CameraCount; i++)
                 {
                     // Image files are indexed by camera first and timing second. The gray copy
                     // feeds detection, and the colour copy is used for drawing.
@@ -268,7 +268,7 @@ namespace WELDEFEN.App.FixedCamSealerInspection
                 }
                 // The suggested lower limit is never below 5. For example, lengths 3, 12 and 40
                 // suggest limits of 5 and 40.
-                _thresholdLower = Math.Max(5, _thresholdLower);
+                _thresholdLower = Math.Max(ROIConfig.MinThreshold, _thresholdLower);
             }
         }
 
@@ -279,7 +279,6 @@ namespace WELDEFEN.App.FixedCamSealerInspection
                 // Drawing goes onto clones, so every redraw starts from the unmarked shot and
                 // earlier overlays do not pile up.
                 var cimgs = _crrVizImgs.Select(x => x.Clone() as Image).ToList();
-                var imgs = _crrImgs;
                 _graphs.ForEach(x =>
                 {
                     x.Series.ForEach(y => y.Clear());
@@ -293,14 +292,14 @@ namespace WELDEFEN.App.FixedCamSealerInspection
                     // return before x0 is incremented, so the graph positions stay consecutive.
                     if (Math.Abs(x.Timing - _crrTiming) > (int)Global.Setting.MaxTimingError)
                         return;
-                    ProcessROI(x, imgs[x.CameraIndex], cimgs[x.CameraIndex], x0++);
+                    ProcessROI(x, _crrImgs[x.CameraIndex], cimgs[x.CameraIndex], x0++);
                 });
                 // The ROI still being drawn is plotted after the saved ones, so it gets the next x
                 // offset.
                 if (_crrROI != null && _crrROI.RegionValid)
-                    ProcessROI(_crrROI, imgs[_crrROI.CameraIndex], cimgs[_crrROI.CameraIndex], x0++);
+                    ProcessROI(_crrROI, _crrImgs[_crrROI.CameraIndex], cimgs[_crrROI.CameraIndex], x0++);
 
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < Global.CameraCount; i++)
                 {
                     _imgviews[i].SetImage(cimgs[i]);
                 }
@@ -391,7 +390,7 @@ namespace WELDEFEN.App.FixedCamSealerInspection
                         }
                         else
                         {
-                            for (int i = 0; i < 2; i++)
+                            for (int i = 0; i < Global.CameraCount; i++)
                                 if (sender == _imgviews[i])
                                 {
                                     // Picking on a camera view only considers ROIs of this camera
